@@ -98,6 +98,7 @@ public class Button_Script : MonoBehaviour {
 				}
 			if(check=="about" && playOnce==false){
 				playOnce=true;
+				StartCoroutine(about());
 			if(StaticVariables.isPause==false){
 				
 				audio.Play ();

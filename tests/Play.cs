@@ -10,7 +10,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each test starts after the statics that the scripts and the engine
+// Each test plays the example as a player would, after the statics that the scripts and the engine
 // keep are set back to their first values; the collections among them start empty. What the game
 // logs is kept in log.
 public abstract class Play {
@@ -34,4 +34,12 @@ public abstract class Play {
         }
         Console.SetError(log);
     }
+
+    protected static void Start(bool android = false) { Example.Start(android, null); }
+
+    protected static void Do(params string[] commands) {
+        foreach (string command in commands) Assert.Equal("", Example.Run(command));
+    }
+
+    protected static GameObject Find(string name) { return GameObject.Find(name); }
 }
