@@ -6,7 +6,7 @@ public class LevelTests : Play {
 
     // Opens level n (1 to 15) from level selection and rides into it.
     static void Ride(int n = 1, bool android = false) {
-        PlayerPrefs.SetString("Level", "1," + n);
+        if (n > 1) PlayerPrefs.SetString("Level", "1," + n);
         Start(android);
         Do("click Race", "click Level" + n, "click Helpdialog", "frames 2");
     }
@@ -108,6 +108,14 @@ public class LevelTests : Play {
     }
 
     [Fact]
+    public void Only_the_road_grounds_a_wheel_or_crashes_the_rider() {
+        Ride();
+        Do("jump", "hit Rider Coin1", "hit BackWheel Coin2", "jump");
+        Assert.False(StaticVariables.isBikeBlast);
+        Assert.Equal(22, Find("Bike").GetComponent<Rigidbody2D>().velocity.y, 3);
+    }
+
+    [Fact]
     public void A_coin_counts_on_the_hud_plays_its_sound_and_leaves_a_short_particle() {
         Ride();
         Do("hit Coin1 FrontTire");
@@ -144,6 +152,13 @@ public class LevelTests : Play {
     }
 
     [Fact]
+    public void The_timer_carries_sixty_seconds_into_a_minute() {
+        Ride();
+        Do("wait 61.5");
+        Assert.StartsWith("01:00:", Text("Time"));
+    }
+
+    [Fact]
     public void The_camera_follows_the_bike_between_the_start_and_the_end_point() {
         Ride();
         Do("move Bike 10 2");
@@ -170,6 +185,14 @@ public class LevelTests : Play {
         Assert.Equal("996", Text("TimeValue"));
         Assert.Equal("100", Text("BonusValue"));
         Assert.Equal("1096", Text("TotalValue"));
+    }
+
+    [Fact]
+    public void Finishing_a_level_again_does_not_save_its_next_level_twice() {
+        Ride();
+        Do("move Bike 75 0", "wait 2", "click Replay", "wait 2", "frames 1", "move Bike 75 0", "wait 2.1");
+        Assert.NotNull(Find("LevelComplete(Clone)"));
+        Assert.Equal("1,2", PlayerPrefs.GetString("Level"));
     }
 
     [Theory]
@@ -267,9 +290,10 @@ public class LevelTests : Play {
         Assert.Null(Find("PauseScene(Clone)"));
         Assert.Equal("PauseButton", Find("Pause(Clone)").tag);
 
-        Do("key Escape", "frames 1");
+        Do("key Escape", "frames 1", "key Escape", "frames 1");
         Assert.Equal(0, Time.timeScale);
         Assert.Null(Find("Pause(Clone)"));
+        Assert.Single(Engine.objects, g => g.name == "PauseScene(Clone)");
         Do("click Menu", "frames 1");
         Assert.NotNull(Find("MainMenu1(Clone)"));
         Assert.Null(Find("Level1(Clone)"));
