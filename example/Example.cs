@@ -35,10 +35,10 @@ public static class Example {
         string rest = line.Trim().Substring(words[0].Length).Trim();
         try {
             switch (words[0]) {
-                case "click": Press(rest); Frames(1); Input.Release(); Frames(1); break;
+                case "click":
+                case "tap": Press(rest); Frames(1); Input.Release(); Frames(1); break;
                 case "press": Press(rest); Frames(1); break;
                 case "release": Input.Release(); Frames(1); break;
-                case "tap": Press(rest); Frames(1); Input.Release(); Frames(1); break;
                 case "key": Key(words[1], 1); break;
                 case "hold": Key(words[1], int.Parse(words[2])); break;
                 case "jump": Input.Jump(); Frames(2); break;
