@@ -99,6 +99,9 @@ namespace UnityEngine {
         public static float timeScale = 1;
         public static float deltaTime;
         internal static double now;
+
+        // Whether scaled time has come to a moment, within the rounding of its 0.02 s steps.
+        internal static bool Reached(double moment) { return now >= moment - 1e-6; }
     }
 
     public enum ScreenOrientation { LandscapeLeft = 3, Landscape = 3 }

@@ -238,7 +238,7 @@ namespace UnityEngine {
         internal bool ready {
             get {
                 if (waitingFor is Coroutine) return ((Coroutine)waitingFor).done;
-                if (waitingFor is WaitForSeconds) return Time.now >= until - 1e-6;
+                if (waitingFor is WaitForSeconds) return Time.Reached(until);
                 return Engine.frameCount > frame;
             }
         }
@@ -268,12 +268,15 @@ namespace UnityEngine {
 
         // A repeating invoke catches up when its rate is under a frame.
         internal void Run() {
-            while (owner != null && Time.now >= at - 1e-6) {
+            while (owner != null && Time.Reached(at)) {
                 owner.Send(method);
-                if (rate <= 0) break;
+                if (rate <= 0) {
+                    Engine.invokes.Remove(this);
+                    return;
+                }
                 at += rate;
             }
-            if (owner == null || rate <= 0 && Time.now >= at - 1e-6) Engine.invokes.Remove(this);
+            if (owner == null) Engine.invokes.Remove(this);
         }
     }
 
