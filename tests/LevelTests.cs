@@ -17,6 +17,8 @@ public class LevelTests : Play {
 
     static string Text(string name) { return Find(name).GetComponent<GUIText>().text; }
 
+    static Sprite Sprite(string name) { return Find(name).GetComponent<SpriteRenderer>().sprite; }
+
     [Fact]
     public void The_help_dialog_stops_time_until_it_is_clicked_and_then_starts_the_chosen_level() {
         PlayerPrefs.SetString("Level", "1,2");
@@ -26,8 +28,8 @@ public class LevelTests : Play {
         Do("click Helpdialog", "frames 2");
         Assert.Equal(1, Time.timeScale);
         Assert.NotNull(Find("Level2(Clone)"));
-        Assert.Equal("background", Find("Background").GetComponent<SpriteRenderer>().sprite.name);
-        Assert.Null(Find("Flake1").GetComponent<SpriteRenderer>().sprite);
+        Assert.Equal("background", Sprite("Background").name);
+        Assert.Null(Sprite("Flake1"));
     }
 
     [Fact]
@@ -36,9 +38,9 @@ public class LevelTests : Play {
         Start();
         Do("click Race", "click Next", "frames 40", "click Level16", "click Helpdialog", "frames 2");
         Assert.NotNull(Find("Level16(Clone)"));
-        Assert.Equal("bg", Find("Background").GetComponent<SpriteRenderer>().sprite.name);
-        Assert.Equal("snow", Find("Flake1").GetComponent<SpriteRenderer>().sprite.name);
-        Assert.Equal("snow1", Find("Flake2").GetComponent<SpriteRenderer>().sprite.name);
+        Assert.Equal("bg", Sprite("Background").name);
+        Assert.Equal("snow", Sprite("Flake1").name);
+        Assert.Equal("snow1", Sprite("Flake2").name);
     }
 
     [Fact]
@@ -304,9 +306,9 @@ public class LevelTests : Play {
     public void The_selected_bike_and_its_rider_are_drawn_in_the_level() {
         PlayerPrefs.SetInt("bike", 2);
         Ride();
-        Assert.Equal("nb2", Find("Bike").GetComponent<SpriteRenderer>().sprite.name);
-        Assert.Equal("21", Find("head").GetComponent<SpriteRenderer>().sprite.name);
-        Assert.Equal("27", Find("foot").GetComponent<SpriteRenderer>().sprite.name);
+        Assert.Equal("nb2", Sprite("Bike").name);
+        Assert.Equal("21", Sprite("head").name);
+        Assert.Equal("27", Sprite("foot").name);
     }
 
     [Fact]
