@@ -169,6 +169,7 @@ public class Button_Script : MonoBehaviour {
 				audio.Play ();
 			}
 					playOnce=true;
+					Time.timeScale=1;
 					StaticVariables.isAnimate="n";
 					StaticVariables.level1DefluatValue();
 					StaticVariables.isBackKeyDialog=false;

@@ -55,6 +55,7 @@ public class HelpDialog_Script : MonoBehaviour
             if (runOnce == false)
             {
                 runOnce = true;
+                Time.timeScale = 1;
                 if (value != string.Empty)
                 {
                     Game_Controller.destoryMenu = Instantiate(Resources.Load("MainMenu1")) as GameObject;

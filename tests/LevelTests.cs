@@ -302,6 +302,16 @@ public class LevelTests : Play {
         Assert.Null(Find("PauseScene(Clone)"));
     }
 
+    [Theory]
+    [InlineData("click Helpdialog", "click Pause", "click Menu")]
+    [InlineData("key Escape", "key Escape", "frames 1")]
+    public void Leaving_by_pause_menu_or_escape_from_help_lets_time_run_on_the_menu(string first, string second, string third) {
+        Start();
+        Do("click Race", "click Level1", "frames 1", first, "frames 2", second, "frames 1", third, "frames 1");
+        Do("click About", "wait 2");
+        Assert.NotNull(Find("About(Clone)"));
+    }
+
     [Fact]
     public void The_selected_bike_and_its_rider_are_drawn_in_the_level() {
         PlayerPrefs.SetInt("bike", 2);
