@@ -303,11 +303,12 @@ public class LevelTests : Play {
     }
 
     [Theory]
-    [InlineData("click Helpdialog", "click Pause", "click Menu")]
-    [InlineData("key Escape", "key Escape", "frames 1")]
-    public void Leaving_by_pause_menu_or_escape_from_help_lets_time_run_on_the_menu(string first, string second, string third) {
+    [InlineData("click Helpdialog", "frames 1", "click Pause", "click Menu")]
+    [InlineData("key Escape", "key Escape")]
+    public void Leaving_by_pause_menu_or_escape_from_help_lets_time_run_on_the_menu(params string[] way) {
         Start();
-        Do("click Race", "click Level1", "frames 1", first, "frames 2", second, "frames 1", third, "frames 1");
+        Do("click Race", "click Level1");
+        Do(way);
         Do("click About", "wait 2");
         Assert.NotNull(Find("About(Clone)"));
     }
