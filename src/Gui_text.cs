@@ -22,7 +22,7 @@ public class Gui_text : MonoBehaviour {
 		windowRect0 = new Rect(0,0,Screen.width, Screen.height);
 		
 		GUI.DrawTexture(windowRect0, texture); 
-		scrollPosition = GUI.BeginScrollView(new Rect(0, 0, Screen.width-20, Screen.height), scrollPosition, new Rect(0, Screen.height, Screen.width, (Screen.height))); 
+		scrollPosition = GUI.BeginScrollView(new Rect(0, 0, Screen.width-20, Screen.height), scrollPosition, new Rect(0, 0, Screen.width, (Screen.height+40))); 
 		
 		// Add the style property to adjust the settings for the Label   
 		style.fontSize=24;

@@ -110,10 +110,29 @@ namespace UnityEngine {
 
         public static void DrawTexture(Rect position, Texture image) { drawn.Add("texture " + (image == null ? "" : image.name)); }
 
-        public static void Label(Rect position, string text, GUIStyle style) { drawn.Add(text); }
+        // A label's text starts at its top: it is seen when that top lies inside the scroll view
+        // it is drawn in, or anywhere when it is drawn outside one.
+        public static void Label(Rect position, string text, GUIStyle style) {
+            float top = position.y + shift;
+            if (!scrolling || top >= view.y && top < view.y + view.height) drawn.Add(text);
+        }
 
-        public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect) { return scrollPosition; }
+        // A scroll view shows its content within position, moved up by the view rect's top and
+        // the scroll position.
+        static bool scrolling;
+        static Rect view;
+        static float shift;
 
-        public static void EndScrollView() { }
+        public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect) {
+            scrolling = true;
+            view = position;
+            shift = position.y - viewRect.y - scrollPosition.y;
+            return scrollPosition;
+        }
+
+        public static void EndScrollView() {
+            scrolling = false;
+            shift = 0;
+        }
     }
 }
