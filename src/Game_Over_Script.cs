@@ -5,8 +5,8 @@ public class Game_Over_Script : MonoBehaviour
 
     public GUIText levelText;
     public GUIText timeValue;
-	float screenWidth=Screen.width;
-	float screenHeight=Screen.height;
+	float screenWidth;
+	float screenHeight;
 	float propostionalValue=0.05f;
 
     // Use this for initialization
@@ -19,6 +19,8 @@ public class Game_Over_Script : MonoBehaviour
 
     public void setFontSize()
     {
+			screenWidth=Screen.width;
+			screenHeight=Screen.height;
 			levelText.fontSize=(int)(screenWidth*propostionalValue);
 			timeValue.fontSize=(int)(screenWidth*propostionalValue);
 		}

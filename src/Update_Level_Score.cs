@@ -5,8 +5,8 @@ public class Update_Level_Score : MonoBehaviour {
 	public GUIText levelText,timeText,timeValue,bonusText,bonusValue,totalText,totalValue;
 	public Texture enableRewad,disableReward;
 	public GUITexture trofi1,trofi2,trofi3;
-	float screenWidth=Screen.width;
-	float screenHeight=Screen.height;
+	float screenWidth;
+	float screenHeight;
 	float propostionalValue=0.03f;
 
 
@@ -17,6 +17,8 @@ public class Update_Level_Score : MonoBehaviour {
 	}
 	
 	public void setFontSize(){
+		screenWidth=Screen.width;
+		screenHeight=Screen.height;
 		levelText.fontSize=(int)(screenWidth*propostionalValue);
 		timeText.fontSize=(int)(screenWidth*propostionalValue);
 		timeValue.fontSize=(int)(screenWidth*propostionalValue);
