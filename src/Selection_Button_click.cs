@@ -64,9 +64,9 @@ public class Selection_Button_click : MonoBehaviour {
 				}
 				setLink ();
 			}
-			if(state=="up"){
-				playOnce=false;
-			}
+		}
+		if(state=="up"){
+			playOnce=false;
 		}
 	}
 }

@@ -48,7 +48,7 @@ public class exitbtn : MonoBehaviour {
 		
 		// Rects are fractions of the screen, so the layout scales with resolution. On a 1280×720
 		// screen this button sits at x 12.8, y 525.6 and is 384 wide.
-		if(GUI.Button(new Rect(Screen.width * 0.01f, Screen.height * 0.73f, Screen.width * 0.3f, Screen.height * 0.5f), string.Empty, skins.customStyles[0])||Input.GetKeyUp(KeyCode.Escape))
+		if(GUI.Button(new Rect(Screen.width * 0.01f, Screen.height * 0.73f, Screen.width * 0.3f, Screen.height * 0.5f), string.Empty, skins.customStyles[0])||(Input.GetKeyUp(KeyCode.Escape)&&!iscliked))
 		{
 			iscliked=true;
 			race.SetActive(false);
