@@ -3,10 +3,10 @@ using UnityEngine;
 public class CameraMover : MonoBehaviour {
 	
 	
-	float f;
+	float startY;
 	// Use this for initialization
 	void Start () {
-		f = transform.position.y;
+		startY = transform.position.y;
 	}
 	
 	// Update is called once per frame
@@ -17,14 +17,14 @@ public class CameraMover : MonoBehaviour {
 
 		if( StaticVariables.camFellowBody.position.x < StaticVariables.cameraEndPoint){
 			if(StaticVariables.camFellowBody.position.x>-17.8f ){
-				float f1=0f;
+				float targetY=0f;
 
-				if(StaticVariables.camFellowBody.position.y>f){
-					f1 = StaticVariables.camFellowBody.position.y;
+				if(StaticVariables.camFellowBody.position.y>startY){
+					targetY = StaticVariables.camFellowBody.position.y;
 				}else{
-					f1 = -0.9892097f;
+					targetY = -0.9892097f;
 				}
-			transform.position =new Vector3(StaticVariables.camFellowBody.position.x, f1, transform.position.z);
+			transform.position =new Vector3(StaticVariables.camFellowBody.position.x, targetY, transform.position.z);
 			
 			}
 		}

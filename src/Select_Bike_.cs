@@ -16,7 +16,7 @@ public class Select_Bike_ : MonoBehaviour {
 	private GameObject currentBike;
 	private GameObject nextBike;
 	private int noOfBike=5;
-	private float[] array=new float[5];
+	private float[] bikePositions=new float[5];
 	private int scrollIndex=20;
 	private RuntimePlatform platform = Application.platform;
 
@@ -26,7 +26,7 @@ public class Select_Bike_ : MonoBehaviour {
 		showSelectedBike ();
 		resizeBike ();
 		disableSnow ();
-		Camera.main.transform.position=new Vector3 (array[currentIndex], Camera.main.transform.position.y, Camera.main.transform.position.z);
+		Camera.main.transform.position=new Vector3 (bikePositions[currentIndex], Camera.main.transform.position.y, Camera.main.transform.position.z);
 	}
 	
 	public static float xScale0 = 1;
@@ -34,7 +34,7 @@ public class Select_Bike_ : MonoBehaviour {
 	
 	private void showSelectedBike(){
 		currentIndex=getBike(StaticVariables.bikeKey);
-		Camera.main.transform.position=new Vector2(array[currentIndex],Camera.main.transform.position.y);
+		Camera.main.transform.position=new Vector2(bikePositions[currentIndex],Camera.main.transform.position.y);
 		saveBike (StaticVariables.bikeKey, currentIndex);
 	}
 	
@@ -68,7 +68,7 @@ public class Select_Bike_ : MonoBehaviour {
 			}
 		}
 		if (front) {
-			if (Camera.main.transform.position.x <= array [currentIndex]) {
+			if (Camera.main.transform.position.x <= bikePositions [currentIndex]) {
 				getBike (currentIndex);
 				setBikeScale (0.01f);
 				Camera.main.transform.position = new Vector2 (Camera.main.transform.position.x + 0.3f, Camera.main.transform.position.y);
@@ -76,7 +76,7 @@ public class Select_Bike_ : MonoBehaviour {
 
 		}
 		if (back) {
-			if (Camera.main.transform.position.x >= array [currentIndex]) {
+			if (Camera.main.transform.position.x >= bikePositions [currentIndex]) {
 				getBike (currentIndex);
 				setBikeScale (0.01f);
 				Camera.main.transform.position = new Vector2 (Camera.main.transform.position.x - 0.3f, Camera.main.transform.position.y);
@@ -168,10 +168,10 @@ public class Select_Bike_ : MonoBehaviour {
 		return PlayerPrefs.GetInt(key);
 	}
 	private void addPointsInArray(){
-		array [0] = -17.9f;
-		array [1] = -10.4f;
-		array [2] = -2.43f;
-		array [3] = 5.54f;
-		array [4] = 14.25f;
+		bikePositions [0] = -17.9f;
+		bikePositions [1] = -10.4f;
+		bikePositions [2] = -2.43f;
+		bikePositions [3] = 5.54f;
+		bikePositions [4] = 14.25f;
 	}
 }

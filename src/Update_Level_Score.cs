@@ -38,8 +38,8 @@ public class Update_Level_Score : MonoBehaviour {
 
 	//Get the score from time taken
 	int getScoreFromTime(){
-		int tempTime=((StaticVariables.min*60+StaticVariables.second));
-		if(StaticVariables.bounceCounter==StaticVariables.totalCoin && tempTime<=StaticVariables.levelTime){
+		int timeTaken=StaticVariables.min*60+StaticVariables.second;
+		if(StaticVariables.bounceCounter==StaticVariables.totalCoin && timeTaken<=StaticVariables.levelTime){
 			//trofi 3
 			trofi1.texture=enableRewad;trofi2.texture=enableRewad;trofi3.texture=enableRewad;
 		}else if(StaticVariables.bounceCounter>=StaticVariables.totalCoin-5){
@@ -49,9 +49,9 @@ public class Update_Level_Score : MonoBehaviour {
 			//trofi1
 			trofi1.texture=enableRewad;trofi2.texture=disableReward;trofi3.texture=disableReward;
 		}
-		int tempTime2=1000-tempTime;
-		if(tempTime2>0){
-			return tempTime2;
+		int timeScore=1000-timeTaken;
+		if(timeScore>0){
+			return timeScore;
 		}else{
 			return 0;
 		}

@@ -39,27 +39,26 @@ public class colliderBody_Script : MonoBehaviour {
 		arm.collider2D.isTrigger=false;
 		//  destroy extra joint of the arm
 		
-		HingeJoint2D j2=body_down.GetComponent<HingeJoint2D>();
-		HingeJoint2D[] j3=arm.GetComponents<HingeJoint2D>();
-		if(j3.Length>1){
-			Destroy(j3[1]);
+		HingeJoint2D[] armJoints=arm.GetComponents<HingeJoint2D>();
+		if(armJoints.Length>1){
+			Destroy(armJoints[1]);
 		}
 	}
 
 	//Destroy joints
 	void destroyJoints(){
-		Component[] j1=hand.GetComponents(typeof(HingeJoint2D));
-		foreach(Component s in j1){
-			Destroy(s as HingeJoint2D);
+		Component[] handJoints=hand.GetComponents(typeof(HingeJoint2D));
+		foreach(Component joint in handJoints){
+			Destroy(joint);
 		}
-		Component[] j2=thai.GetComponents(typeof(HingeJoint2D));
-		if(j2.Length>1){
-			Destroy(j2[1] as HingeJoint2D);
+		Component[] thaiJoints=thai.GetComponents(typeof(HingeJoint2D));
+		if(thaiJoints.Length>1){
+			Destroy(thaiJoints[1]);
 			
 		}
-		Component[] j4=foot.GetComponents(typeof(HingeJoint2D));
-		foreach(Component s in j4){
-			Destroy(s as HingeJoint2D);
+		Component[] footJoints=foot.GetComponents(typeof(HingeJoint2D));
+		foreach(Component joint in footJoints){
+			Destroy(joint);
 		}
 		disableCollider();
 		
