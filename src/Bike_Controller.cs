@@ -145,7 +145,7 @@ public class Bike_Controller : MonoBehaviour {
 	}
     int getBike(string key)
     {
-        return (PlayerPrefs.GetInt(key));
+        return PlayerPrefs.GetInt(key);
     }
     void FixedUpdate()
     {

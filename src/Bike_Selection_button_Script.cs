@@ -19,8 +19,6 @@ public class Bike_Selection_button_Script : MonoBehaviour {
     /// </summary>
     public string btn_type;
     RuntimePlatform platform = Application.platform;
-    
-    int unusedValue;
 
     void Update()
     {

@@ -40,7 +40,7 @@ public class ControllerScript : MonoBehaviour
     void applyLogic(Vector2 position, string state)
     {
 
-        if ((this.guiTexture).HitTest(position))
+        if (this.guiTexture.HitTest(position))
         {
             if (state == "down")
             {

@@ -108,7 +108,7 @@ public class HelpDialog_Script : MonoBehaviour
 
     void applyLogic(Vector2 position, string state)
     {
-        if ((this.guiTexture).HitTest(position))
+        if (this.guiTexture.HitTest(position))
         {
             if (state == "down")
             {

@@ -41,24 +41,24 @@ public class Level_Selection_Script : MonoBehaviour {
 		return PlayerPrefs.GetString (key);
 	}
 	private void getOpenlevel(){
-		string coinArray=getLevel(Key);
-		if (coinArray.Equals (string.Empty)) {
+		string openLevels=getLevel(Key);
+		if (openLevels.Equals (string.Empty)) {
 			level="1";
 			saveLevel(Key,"1");
-			coinArray=level;
+			openLevels=level;
 		}
-		string[] levelArray=coinArray.Split (',');
+		string[] levelArray=openLevels.Split (',');
 		list = new ArrayList (); 
 		for (int i = 0; i < levelArray.Length; i++) {
 			list.Add(levelArray[i]);
 		}
 		foreach (Transform child in transform) {
-			GameObject child1 = child.transform.gameObject; 
-			if (list.Contains (child1.guiText.text.ToString ())) {
+			GameObject childObject = child.gameObject; 
+			if (list.Contains (childObject.guiText.text)) {
 				playOnce=false;
 				guiTexture.texture=normalImage;
 			} else {
-				child1.guiText.text=string.Empty;
+				childObject.guiText.text=string.Empty;
 				playOnce=true;
 				guiTexture.texture=lockImage;
 			}
@@ -69,8 +69,8 @@ public class Level_Selection_Script : MonoBehaviour {
 			if(state=="down"){
 			}else{
 				foreach (Transform child in transform) {
-					if(! child.gameObject.guiText.text.ToString().Equals(string.Empty)){
-						StaticVariables.levelNo=int.Parse(child.gameObject.guiText.text.ToString());
+					if(! child.gameObject.guiText.text.Equals(string.Empty)){
+						StaticVariables.levelNo=int.Parse(child.gameObject.guiText.text);
 					}
 				}
 				if(!playOnce){
