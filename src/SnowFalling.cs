@@ -18,7 +18,7 @@ public class SnowFalling : MonoBehaviour {
 	float snow1MovingSpeed = 0.02f;
 	float snow2MovingSpeed = 0.05f;
 	
-	float localpos1 = 14.05229f;
+	float topPosition = 14.05229f;
 	float locpos2 = 13.70907f;
 
 	
@@ -28,29 +28,29 @@ public class SnowFalling : MonoBehaviour {
 		if(snow1.transform.position.y > -11.0f){
 			snow1.transform.position = new Vector3(snow1.transform.position.x, snow1.transform.position.y - snow1MovingSpeed, snow1.transform.position.z);
 		}else{
-			// Only y is reset; x and z are kept. At 0.05 per frame, a full loop from 14.05229 past
-			// -11 takes about 501 frames.
-			snow1.transform.position = new Vector3(snow1.transform.position.x, 14.05229f, snow1.transform.position.z);
+			// Only y is reset; x and z are kept. At 0.02 per frame, a full loop from 14.05229 past
+			// -11 takes about 1253 frames.
+			snow1.transform.position = new Vector3(snow1.transform.position.x, topPosition, snow1.transform.position.z);
 		}
 		
 		
 		if(snow3.transform.position.y > -11.0f){
 			snow3.transform.position = new Vector3(snow3.transform.position.x, snow3.transform.position.y - snow2MovingSpeed, snow3.transform.position.z);
 		}else{
-			snow3.transform.position = new Vector3(snow3.transform.position.x, 14.05229f, snow3.transform.position.z);
+			snow3.transform.position = new Vector3(snow3.transform.position.x, topPosition, snow3.transform.position.z);
 		}
 		
 		
 		if(snow2.transform.position.y > -11.0f){
 			snow2.transform.position = new Vector3(snow2.transform.position.x, snow2.transform.position.y - snow2MovingSpeed, snow2.transform.position.z);
 		}else{
-			snow2.transform.position = new Vector3(snow2.transform.position.x, 14.05229f, snow2.transform.position.z);
+			snow2.transform.position = new Vector3(snow2.transform.position.x, topPosition, snow2.transform.position.z);
 		}
 		
 	if(snow4.transform.position.y > -11.0f){
 			snow4.transform.position = new Vector3(snow4.transform.position.x, snow4.transform.position.y - snow2MovingSpeed, snow4.transform.position.z);
 		}else{
-			snow4.transform.position = new Vector3(snow4.transform.position.x, 14.05229f, snow4.transform.position.z);
+			snow4.transform.position = new Vector3(snow4.transform.position.x, topPosition, snow4.transform.position.z);
 		}
 		
 		
