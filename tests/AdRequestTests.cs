@@ -4,7 +4,7 @@ using GoogleMobileAds.Api;
 using GoogleMobileAds.iOS;
 using Xunit;
 
-// J25: an AdRequest reaches the native iOS request through Utils.BuildAdRequest.
+// An AdRequest reaches the native iOS request through Utils.BuildAdRequest.
 public class AdRequestTests : Play {
 
     [Fact]

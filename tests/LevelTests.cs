@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// A level played from the help dialog to its end window: jobs J6 to J16, J17's end and J24.
+// A level played from the help dialog to its end window.
 public class LevelTests : Play {
 
     // Opens level n (1 to 15) from level selection and rides into it.

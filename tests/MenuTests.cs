@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The menus, played from the example's scene 0: jobs J1 to J5 and J17 to J23.
+// The menus, played from the example's scene 0.
 public class MenuTests : Play {
 
     [Fact]
